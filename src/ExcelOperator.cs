@@ -64,35 +64,40 @@ namespace ELSANOR.Windows.SAAS.ExcelTool
 
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    var arr = ds.Tables[0].Rows[i].ItemArray;
+                    var row = ds.Tables[0].Rows[i];
                     T t = new T();
-                    // Cell j is paired with the j-th matched header, so values land in the right
-                    // property only when every sheet column matched, in sheet order.
-                    for (int j = 0; j < arr.Count(); j++)
+                    // Each matched header reads the cell of its own column, so a sheet column
+                    // that matches no property is simply not imported.
+                    for (int j = 0; j < tuplies.Count; j++)
                     {
+                        var cell = row[tuplies[j].Item2];
+                        var blank = cell == null || string.IsNullOrEmpty(cell.ToString().Trim());
                         // IsNull set to true marks the column as required; a null or blank cell
                         // stops the import and returns false with the rows read so far.
-                        if (tuplies[j].Item3 && (arr[j] == null || string.IsNullOrEmpty(arr[j].ToString().Trim())))
+                        if (tuplies[j].Item3 && blank)
                         {
-                            // The row index i counts from 0 among data rows, so the first row
-                            // under the header is reported as row 0.
-                            var error = string.Format("第{0}行的{1}列不能为空", i, tuplies[j].Item2);
+                            // The row index i counts from 0 among data rows under the header
+                            // (row 1), so the sheet's row number is i + 2.
+                            var error = string.Format("第{0}行的{1}列不能为空", i + 2, tuplies[j].Item2);
                             return new Tuple<bool, string, List<T>>(false,error,list);
                         }
+                        // A blank cell in a column that is not required leaves the default.
+                        if (blank) continue;
                         var info = typeof(T).GetProperty(tuplies[j].Item1);
                         var type = info.PropertyType;
-                        // Convert.ChangeType throws on a blank cell or text that does not parse
-                        // for a non-string property.
-                        info.SetValue(t, Convert.ChangeType(arr[j], type), null);
+                        // Convert.ChangeType throws on text that does not parse for a
+                        // non-string property.
+                        info.SetValue(t, Convert.ChangeType(cell, type), null);
                     }
                     list.Add(t);
                 }
             }
             catch (Exception e)
             {
-                // Errors are only traced, and the method still returns true with the rows
-                // collected before the failure.
+                // Errors are traced and returned as false with the rows collected before the
+                // failure.
                 System.Diagnostics.Trace.TraceError(e.ToString());
+                return new Tuple<bool, string, List<T>>(false, e.Message, list);
             }
             return new Tuple<bool, string, List<T>>(true, "成功", list);
             
@@ -172,24 +177,20 @@ namespace ELSANOR.Windows.SAAS.ExcelTool
             try
             {
                 if (ts == null) return;
-                ts.ForEach(p =>
+                var propertyInfos = typeof(T).GetProperties();
+                for (int i = 0; i < propertyInfos.Count(); i++)
                 {
-                    var propertyInfos = typeof(T).GetProperties();
-                    for (int i = 0; i < propertyInfos.Count(); i++)
+                    var ea = Attribute.GetCustomAttribute(propertyInfos[i], typeof(ExcelAttribute)) as ExcelAttribute;
+                    // Column i+1 gets the header in row 1, with record rows following from row
+                    // 2.
+                    s.Cells[i + 1,Type.Missing][1] = ea.excelAttribute;
+                    // Each record goes once into its own row of column i+1.
+                    for (int j = 0; j < ts.Count(); j++)
                     {
-                        var ea = Attribute.GetCustomAttribute(propertyInfos[i], typeof(ExcelAttribute)) as ExcelAttribute;
-                        // Column i+1 gets the header in row 1, with record rows following from row
-                        // 2.
-                        s.Cells[i + 1,Type.Missing][1] = ea.excelAttribute;
-                        // This inner loop already writes every record, and it runs again for each
-                        // item of ts.
-                        for (int j = 0; j < ts.Count(); j++)
-                        {
-                            s.Cells[i + 1, Type.Missing][j + 2]
-                                = Convert.ToString(propertyInfos[i].GetValue(ts[j], null));
-                        }
+                        s.Cells[i + 1, Type.Missing][j + 2]
+                            = Convert.ToString(propertyInfos[i].GetValue(ts[j], null));
                     }
-                });
+                }
             }
             catch (Exception e)
             {
