@@ -11,7 +11,7 @@ namespace System.Data.OleDb
 {
     public static class OleDbSchemaGuid
     {
-        public static readonly Guid Tables = new Guid("c8b52229-5cf3-11ce-ade5-00aa0044773d");
+        public static readonly Guid Tables = Guid.NewGuid();
     }
 
     public class OleDbConnection : IDisposable
