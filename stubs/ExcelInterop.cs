@@ -133,7 +133,7 @@ namespace Microsoft.Office.Interop.Excel
 
         private Range Cell(object rowIndex, object columnIndex)
         {
-            int row = Convert.ToInt32(rowIndex) - 1, column = 0;
+            int row = Convert.ToInt32(rowIndex) - 1, column;
             if (columnIndex == Type.Missing)
             {
                 column = row % _columns;

@@ -1,8 +1,6 @@
 // Stand-in for System.Data.OleDb with the ACE OLE DB provider: both are Windows-only, so on these
 // machines the workbook named in the connection string is read through ClosedXML instead. Only
 // what ExcelOperator.GetDataSetByExcelFile calls is here; each sheet is a table named "Name$".
-using System;
-using System.Data;
 using System.Data.Common;
 using System.Text.RegularExpressions;
 using ClosedXML.Excel;
