@@ -159,15 +159,17 @@ namespace ELSANOR.Windows.SAAS.ExcelTool
             }
             finally
             {
-                // Closing, quitting and forcing a collection release the Excel process even when
-                // writing or saving fails.
+                // Closing, quitting, dropping every reference and waiting for the collected
+                // objects' finalizers release the Excel process even when writing or saving fails.
                 workbook.Close(Type.Missing, Type.Missing, Type.Missing);
                 workbooks.Close();
                 app.Quit();
+                sheet = null;
                 workbook = null;
                 workbooks = null;
                 app = null;
                 GC.Collect();
+                GC.WaitForPendingFinalizers();
             }
             return result;
         }
@@ -207,16 +209,25 @@ namespace ELSANOR.Windows.SAAS.ExcelTool
 
                 var name = "123";
                 var sheet = (Microsoft.Office.Interop.Excel.Worksheet)workbook.Worksheets.Add(Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                sheet.Name = name;
+                try
+                {
+                    sheet.Name = name;
 
-                sheet.Cells[1, 1] = "adfd";
-                workbook.SaveAs(path, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-
-                workbook.Close(Type.Missing, Type.Missing, Type.Missing);
-                workbooks.Close();
-                app.Quit();
-                workbook = null;
-                GC.Collect();
+                    sheet.Cells[1, 1] = "adfd";
+                    workbook.SaveAs(path, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                }
+                finally
+                {
+                    workbook.Close(Type.Missing, Type.Missing, Type.Missing);
+                    workbooks.Close();
+                    app.Quit();
+                    sheet = null;
+                    workbook = null;
+                    workbooks = null;
+                    app = null;
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
+                }
             }
             catch (Exception e)
             {
