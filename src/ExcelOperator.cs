@@ -45,7 +45,7 @@ namespace ELSANOR.Windows.SAAS.ExcelTool
                 // Only the first table of the returned set is read, which holds just the
                 // workbook's first sheet.
                 var ds = GetDataSetByExcelFile(path);
-                var tuplies = new List<Tuple<string, string,bool>>();
+                var matchedColumns = new List<Tuple<string, string,bool>>();
                 // Columns are paired with properties by exact header text, so a header with extra
                 // spaces or different wording is not imported.
                 foreach (DataColumn item in ds.Tables[0].Columns)
@@ -57,7 +57,7 @@ namespace ELSANOR.Windows.SAAS.ExcelTool
                         var att = Attribute.GetCustomAttribute(info, typeof(ExcelAttribute)) as ExcelAttribute;
                         if (item.Caption == att.excelAttribute)
                         {
-                            tuplies.Add(new Tuple<string, string,bool>(info.Name, item.Caption, att.IsNull));
+                            matchedColumns.Add(new Tuple<string, string,bool>(info.Name, item.Caption, att.IsNull));
                         }
                     }
                 }
@@ -68,22 +68,22 @@ namespace ELSANOR.Windows.SAAS.ExcelTool
                     T t = new T();
                     // Each matched header reads the cell of its own column, so a sheet column
                     // that matches no property is simply not imported.
-                    for (int j = 0; j < tuplies.Count; j++)
+                    for (int j = 0; j < matchedColumns.Count; j++)
                     {
-                        var cell = row[tuplies[j].Item2];
+                        var cell = row[matchedColumns[j].Item2];
                         var blank = cell == null || string.IsNullOrEmpty(cell.ToString().Trim());
                         // IsNull set to true marks the column as required; a null or blank cell
                         // stops the import and returns false with the rows read so far.
-                        if (tuplies[j].Item3 && blank)
+                        if (matchedColumns[j].Item3 && blank)
                         {
                             // The row index i counts from 0 among data rows under the header
                             // (row 1), so the sheet's row number is i + 2.
-                            var error = string.Format("第{0}行的{1}列不能为空", i + 2, tuplies[j].Item2);
+                            var error = string.Format("第{0}行的{1}列不能为空", i + 2, matchedColumns[j].Item2);
                             return new Tuple<bool, string, List<T>>(false,error,list);
                         }
                         // A blank cell in a column that is not required leaves the default.
                         if (blank) continue;
-                        var info = typeof(T).GetProperty(tuplies[j].Item1);
+                        var info = typeof(T).GetProperty(matchedColumns[j].Item1);
                         var type = info.PropertyType;
                         // Convert.ChangeType throws on text that does not parse for a
                         // non-string property.
