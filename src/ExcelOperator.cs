@@ -136,7 +136,7 @@ namespace ELSANOR.Windows.SAAS.ExcelTool
         /// </summary>
         /// <typeparam name="T"></typeparam>
         /// <param name="path"></param>
-        /// <param name="t"></param>
+        /// <param name="ts"></param>
         public bool SaveModelToExcel<T>(string path,string fileName,List<T> ts)
         {
             bool result = false;
