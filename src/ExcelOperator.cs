@@ -207,11 +207,10 @@ namespace ELSANOR.Windows.SAAS.ExcelTool
                 var workbooks = app.Workbooks;
                 var workbook = workbooks.Add(true);
 
-                var name = "123";
                 var sheet = (Microsoft.Office.Interop.Excel.Worksheet)workbook.Worksheets.Add(Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                 try
                 {
-                    sheet.Name = name;
+                    sheet.Name = "123";
 
                     sheet.Cells[1, 1] = "adfd";
                     workbook.SaveAs(path, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
